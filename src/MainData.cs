@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class MainData : MonoBehaviour
+{
+    public static float musicVolume;
+    public static float soundVolume;
+    public static int zombieGrade;
+    public static int skeletonGrade;
+    public static int spiderGrade;
+    public static int endermanGrade;
+    public static int creeperGrade;
+    public static int silverfishGrade;
+    public static int night_n;
+    void Start()
+    {
+        // These reset on every Start, even on a duplicate that is about to be destroyed, so
+        // returning to a scene holding MainData clears the grades and night.
+        zombieGrade = 0;
+        skeletonGrade = 0;
+        spiderGrade = 0;
+        endermanGrade = 0;
+        creeperGrade = 0;
+        silverfishGrade = 0;
+        night_n = 0;
+        
+        GameObject existingGameData = GameObject.Find("MainData");
+        // Only the first object named MainData survives scene loads; later copies remove
+        // themselves, so the volumes keep their adjusted values.
+        if (existingGameData != null && existingGameData != this.gameObject)
+        {
+            Destroy(gameObject);
+            return;
+        } 
+        else
+        {
+            musicVolume = 1f;
+            soundVolume = 0.75f;
+            DontDestroyOnLoad(gameObject);
+        }
+    }
+}
