@@ -12,6 +12,7 @@ public class MusicChanger : MonoBehaviour
     void Start()
     {
         isChanged = false;
+        GetComponent<AudioSource>().volume = MainData.musicVolume;
     }
 
     // Update is called once per frame
