@@ -162,7 +162,11 @@ namespace UnityEngine
             GameObject copy = CopyTree(original, original.name + "(Clone)", copies);
             foreach (KeyValuePair<Object, Object> pair in copies)
             {
-                for (Type type = pair.Key.GetType(); pair.Key is Component && type != typeof(MonoBehaviour) && type != typeof(Component); type = type.BaseType)
+                if (pair.Key is GameObject)
+                {
+                    continue;
+                }
+                for (Type type = pair.Key.GetType(); type != typeof(MonoBehaviour) && type != typeof(Component); type = type.BaseType)
                 {
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
