@@ -17,7 +17,7 @@ namespace UnityEngine
         public static readonly List<string> Events = new List<string>();
         public static string SceneName { get; private set; }
         public static bool QuitRequested { get; internal set; }
-        public static double Now => frame * (double)FrameTime;
+        internal static double Now => frame * (double)FrameTime;
 
         internal static System.Random random = new System.Random();
         private static long frame;
