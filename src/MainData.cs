@@ -11,6 +11,7 @@ public class MainData : MonoBehaviour
     public static int creeperGrade;
     public static int silverfishGrade;
     public static int night_n;
+    private static GameObject existingGameData;
     void Start()
     {
         // These reset on every Start, even on a duplicate that is about to be destroyed, so
@@ -23,9 +24,8 @@ public class MainData : MonoBehaviour
         silverfishGrade = 0;
         night_n = 0;
         
-        GameObject existingGameData = GameObject.Find("MainData");
-        // Only the first object named MainData survives scene loads; later copies remove
-        // themselves, so the volumes keep their adjusted values.
+        // Only the first MainData survives scene loads; later copies remove themselves, so the
+        // volumes keep their adjusted values.
         if (existingGameData != null && existingGameData != this.gameObject)
         {
             Destroy(gameObject);
@@ -35,6 +35,7 @@ public class MainData : MonoBehaviour
         {
             musicVolume = 1f;
             soundVolume = 0.75f;
+            existingGameData = gameObject;
             DontDestroyOnLoad(gameObject);
         }
     }

@@ -41,6 +41,10 @@ public class MonitorImage : MonoBehaviour
     {
         timer = 0f;
         hasInied = false;
+        if (sp != null)
+        {
+            Destroy(sp);
+        }
         sp = null;
     }
 
