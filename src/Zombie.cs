@@ -157,10 +157,6 @@ public class Zombie : MonoBehaviour
 
                     state++;
                     state_time = 0;
-                    if ((dir == 0 && MainRoom.monRoom == MainRoom.MonRoom.LeftPass) || (dir == 1 && MainRoom.monRoom == MainRoom.MonRoom.RightPass))
-                    {
-                        MonitorImage.hasInied = false;
-                    }
                 }
             }
 

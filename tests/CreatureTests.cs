@@ -34,18 +34,8 @@ public class CreatureTests
     public void TheZombieIsHeldOnlyByTheDoorOnItsSide()
     {
         Play.Night(zombie: 20);
-        Play.Until(() => Zombie.isAttacking, 60f);
-        string side = Zombie.dir == 0 ? "Left" : "Right";
-        Game.Key(KeyCode.S);
-        Game.Click("Cam" + side + "Pass");
-        Game.Wait(0.6f);
-        Image screen = GameObject.Find("MonitorImage").GetComponent<Image>();
-        Assert.Equal(side.ToLower() + "Pass1", screen.sprite.name);
-        Play.Until(() => Zombie.state == 2, 30f);
-        Engine.Step();
-        Assert.StartsWith("static", screen.sprite.name);
-        Game.Key(KeyCode.S);
         Play.Until(() => Zombie.state >= 3, 60f);
+        string side = Zombie.dir == 0 ? "Left" : "Right";
         Assert.Contains("sound zombieStep volume 0.75 on SoundPlayer" + side[0] + "(Clone)", Engine.Events);
         Game.Click(side + "Door");
         Play.Until(() => !Zombie.isAttacking, 6f);
