@@ -8,7 +8,7 @@ public class GameTime : MonoBehaviour
 {
     // Record the time (seconds).
     public static float timer;
-    // Record the game hour (1-12).
+    // Record the game hour (0-6; Hour shows 0 as 12).
     public static int hour;
     public static int Hour 
     {

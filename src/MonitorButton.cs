@@ -48,8 +48,8 @@ public class MonitorButton : MonoBehaviour
 
     void Update()
     {
-        // Once power runs out, the button and monitor are disabled, so the monitor can no longer
-        // be toggled, not even with S.
+        // Once power runs out while the monitor is up, the button and monitor are disabled, so the
+        // monitor can no longer be toggled, not even with S.
         if(Power.outOfPower && MainRoom.isMonitor)
         {
             this.gameObject.SetActive(false);

@@ -8,7 +8,7 @@ public class UsageShow : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Usage 1 to 3 lights that many of the first three indicators in order; any other value
+        // Usage 0 to 3 lights that many of the first three indicators in order; any other value
         // leaves them as they were. The list needs at least three entries.
         switch (Power.usage)
         {
